@@ -144,11 +144,11 @@ public class showQuestions : MonoBehaviour {
 				// The current question keeps the current highlight, recolored blue-green or
 				// blue-red once it has been answered.
 				if(PlayerPrefs.GetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+ix) == 2){
-					Sprite newSprite = Resources.Load<Sprite>("Pagi/pagiBlueGreen");
+					newSprite = Resources.Load<Sprite>("Pagi/pagiBlueGreen");
 					ItemPaginator.transform.GetChild(0).GetComponent<Image>().sprite = newSprite;
 				}
 				if(PlayerPrefs.GetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+ix) == 3){
-					Sprite newSprite = Resources.Load<Sprite>("Pagi/pagiBlueRed");
+					newSprite = Resources.Load<Sprite>("Pagi/pagiBlueRed");
 					ItemPaginator.transform.GetChild(0).GetComponent<Image>().sprite = newSprite;
 				}
 			}else{
