@@ -39,7 +39,7 @@ public class RestartBilet : MonoBehaviour {
 
 		for(int i=1; i<=20; i++)
 		{
-			PlayerPrefs.SetInt("saveOtvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+i, 0);
+			PlayerPrefs.SetInt("saveotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+i, 0);
 			PlayerPrefs.SetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+i, 0);
 		}
 		

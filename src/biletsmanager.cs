@@ -62,7 +62,7 @@ public class biletsmanager : MonoBehaviour {
 		
 
 		for (int z = 1; z <= 20; z++) {
-		PlayerPrefs.SetInt ("saveOtvet_"+i+"_"+z, 0);
+		PlayerPrefs.SetInt ("saveotvet_"+i+"_"+z, 0);
 		PlayerPrefs.SetInt ("correctotvet_"+i+"_"+z, 0);
 
 		 }

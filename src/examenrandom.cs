@@ -40,7 +40,7 @@ public class examenrandom : MonoBehaviour
         public int[] bPar;
     }
     /// <summary>
-    /// Indexed from 1 by question number, so slot 0 is never used; slots 6-10 and 26-30 are
+    /// Indexed from 1 by question number, so slot 0 is never used; slots 21-25 and 26-30 are
     /// overwritten with topic questions after the first and second mistake.
     /// </summary>
     public rowData[] exambilet = new rowData[26];
@@ -449,8 +449,8 @@ public class examenrandom : MonoBehaviour
 
                 string[] split = manager.GetComponent<sectionmanager>().sections [category].bPar[Random.Range(0,manager.GetComponent<sectionmanager>().sections [category].bPar.Length)].Split("-"[0]);
                 print("split1: " + split[0] + "/" + split[1]);
-                exambilet[i+5].bPar[0] = int.Parse(split[0]);
-                exambilet[i+5].bPar[1] = int.Parse(split[1]);
+                exambilet[i+20].bPar[0] = int.Parse(split[0]);
+                exambilet[i+20].bPar[1] = int.Parse(split[1]);
             }
         }
         

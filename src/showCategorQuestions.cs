@@ -35,17 +35,19 @@ public class showCategorQuestions : MonoBehaviour {
     private void OnEnable()
     {
         
-        // "correctotvet_" values above 1 mean answered (2 correct, 3 wrong); when all 20 of
-        // currentBilet are answered the final slide is shown instead, once, guarded by ViewMode.
+        // "correctotvet_" values above 1 mean answered (2 correct, 3 wrong); when all of the
+        // topic's "ticket-question" entries are answered the final slide is shown instead, once,
+        // guarded by ViewMode.
         int answered = 0;
-        for (int i = 1; i <= 20; i++)
+        string[] entries = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar;
+        for (int i = 1; i <= entries.Length; i++)
         {
-            if (PlayerPrefs.GetInt("correctotvet_" + manager.GetComponent<biletsmanager>().currentBilet + "_" + i) > 1)
+            if (PlayerPrefs.GetInt("correctotvet_" + entries[i-1].Replace('-', '_')) > 1)
             {
                 answered++;
             }
         }
-        if (answered == 20 && !ViewMode)
+        if (answered == entries.Length && !ViewMode)
         {
 
             sliderFinal.SetActive(true);
@@ -284,7 +286,7 @@ public class showCategorQuestions : MonoBehaviour {
 
                     // Unanswered questions always accept clicks; answered ones accept re-answers
                     // unless "config_hard" is 1.
-                    if (PlayerPrefs.GetInt("correctotvet_" + manager.GetComponent<biletsmanager>().currentBilet + "_" + manager.GetComponent<biletsmanager>().currentQuestion) != 2 && PlayerPrefs.GetInt("correctotvet_" + manager.GetComponent<biletsmanager>().currentBilet + "_" + manager.GetComponent<biletsmanager>().currentQuestion) != 3)
+                    if (PlayerPrefs.GetInt("correctotvet_" + split1[0] + "_" + split1[1]) != 2 && PlayerPrefs.GetInt("correctotvet_" + split1[0] + "_" + split1[1]) != 3)
                     {
                         _temp.GetComponent<Button>().onClick.AddListener(() => { onAnswerClick(int.Parse(answers.Attributes["id"].Value), answers.Attributes["correct"].Value, int.Parse(split1[0]), int.Parse(split1[1])); });
                     }
