@@ -93,7 +93,7 @@ public class myswipe : MonoBehaviour, IEndDragHandler
             status = "normal";
         }
 
-        if (contentchik.transform.position.x >= 0)
+        if (status == "right" && contentchik.transform.position.x >= 0)
         {
             status = "normal";
         }

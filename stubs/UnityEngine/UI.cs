@@ -72,7 +72,7 @@ namespace UnityEngine.EventSystems
 // Empty but for this marker: a namespace reaches the scripts' using only through a type in it.
 namespace UnityEngine.SceneManagement
 {
-	internal class marker
+	internal class Marker
 	{
 	}
 }
