@@ -55,7 +55,7 @@ public abstract class igra
 
 	protected GameObject find(string name, bool activeOnly = true)
 	{
-		return Player.scene(activeOnly).FirstOrDefault(g => g.name == name);
+		return Player.Objects(activeOnly).FirstOrDefault(g => g.name == name);
 	}
 
 	protected bool on(string name)

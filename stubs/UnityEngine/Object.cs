@@ -26,9 +26,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
-			GameObject g = ((GameObject)o);
-			g.transform.move(null);
-			Player.roots.Remove(g);
+			GameObject g = (GameObject)o;
+			if (g.transform.parent == null) Player.roots.Remove(g);
+			else g.transform.parent.children.Remove(g.transform);
 			g.kill();
 			Player.refresh(g);
 		}

@@ -55,7 +55,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Every object in scene order: roots as created, each followed by its children.
 		/// </summary>
-		public static List<GameObject> scene(bool activeOnly)
+		public static List<GameObject> Objects(bool activeOnly)
 		{
 			List<GameObject> all = new List<GameObject>();
 			foreach (GameObject g in roots.ToArray()) add(all, g, activeOnly);
@@ -71,7 +71,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> live()
 		{
-			return scene(true).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.live).ToList();
+			return Objects(true).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.live).ToList();
 		}
 
 		public static void Frame(float seconds)
@@ -103,7 +103,7 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Click(string label)
 		{
-			foreach (GameObject g in scene(true))
+			foreach (GameObject g in Objects(true))
 			{
 				Button button = g.GetComponent<Button>();
 				if (button != null && (g.name == label || labels(g).Contains(label)))
@@ -131,7 +131,7 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Drag(string name, float dx)
 		{
-			GameObject g = scene(true).FirstOrDefault(o => o.name == name);
+			GameObject g = Objects(true).FirstOrDefault(o => o.name == name);
 			if (g == null) return false;
 			g.transform.GetChild(0).position.x += dx;
 			foreach (IEndDragHandler handler in g.components.OfType<IEndDragHandler>().ToArray()) handler.OnEndDrag(new PointerEventData());
@@ -158,7 +158,7 @@ namespace UnityEngine
 		public static string Show()
 		{
 			StringBuilder s = new StringBuilder();
-			foreach (GameObject g in scene(true))
+			foreach (GameObject g in Objects(true))
 			{
 				for (Transform t = g.transform.parent; t != null; t = t.parent) s.Append("  ");
 				s.Append(g.name);
