@@ -77,6 +77,7 @@ public static class Scene
 		GameObject question = obj("Question", obj4Q);
 		question.AddComponent<ContentSizeFitter>();
 		s.Qtext = text("Qtext", question, "");
+		titles.Add(s.Qtext);
 		s.obj4Q = obj4Q;
 		s.otvetItem = otvetItem;
 		s.paginatorItem = paginatorItem;
@@ -103,6 +104,7 @@ public static class Scene
 	{
 		layout(s, screen);
 		s.TimerText = text("TimerText", screen, "");
+		titles.Add(s.TimerText);
 		s.exambilet = slots(31, slot);
 		s.exambilet_error1 = slots(6, slot);
 		s.exambilet_error2 = slots(6, slot);

@@ -204,6 +204,7 @@ public class raboty : igra
 		Assert.Equal(new Color32(0, 0, 0, 255), otvet.GetComponent<Image>().color);
 		Assert.Equal(new Color32(255, 255, 255, 255), otvet.transform.GetChild(1).GetComponent<Text>().color);
 		Assert.Equal("Graphics/li-night", sprite(otvet.transform.GetChild(0).gameObject));
+		Assert.Equal(new Color32(255, 255, 255, 255), find("Qtext").GetComponent<Text>().color);
 	}
 
 	[Fact]
