@@ -12,7 +12,7 @@ using UnityEngine.UI;
 public static class Scene
 {
 	static GameObject managers, BGWhite, BG2top, otvetItem, paginatorItem, tipItem;
-	static List<GameObject> titles;
+	static List<GameObject> txtObjects;
 
 	static GameObject obj(string name, GameObject parent)
 	{
@@ -67,7 +67,7 @@ public static class Scene
 	{
 		s.manager = managers;
 		GameObject title = text("BiletsTitle", screen, "");
-		titles.Add(title);
+		txtObjects.Add(title);
 		s.BiletsTitle = title;
 		s.paginatorParent = obj("Paginator", screen);
 		GameObject ImageOBJ = obj("ImageOBJ", screen);
@@ -77,7 +77,7 @@ public static class Scene
 		GameObject question = obj("Question", obj4Q);
 		question.AddComponent<ContentSizeFitter>();
 		s.Qtext = text("Qtext", question, "");
-		titles.Add(s.Qtext);
+		txtObjects.Add(s.Qtext);
 		s.obj4Q = obj4Q;
 		s.otvetItem = otvetItem;
 		s.paginatorItem = paginatorItem;
@@ -104,7 +104,7 @@ public static class Scene
 	{
 		layout(s, screen);
 		s.TimerText = text("TimerText", screen, "");
-		titles.Add(s.TimerText);
+		txtObjects.Add(s.TimerText);
 		s.exambilet = slots(31, slot);
 		s.exambilet_error1 = slots(6, slot);
 		s.exambilet_error2 = slots(6, slot);
@@ -133,7 +133,7 @@ public static class Scene
 
 	public static GameObject Build()
 	{
-		titles = new List<GameObject>();
+		txtObjects = new List<GameObject>();
 		GameObject root = new GameObject("Canvas");
 		root.SetActive(false);
 		managers = obj("Managers", root);
@@ -297,7 +297,7 @@ public static class Scene
 
 		foreach (GameObject s in new[] { a.menu, a.type1, a.type2 }) s.AddComponent<skinNight>().SkinManager = managers;
 		skin.bgObjects = new[] { BGWhite, BG2top };
-		skin.txtObjects = titles.ToArray();
+		skin.txtObjects = txtObjects.ToArray();
 		root.SetActive(true);
 		return root;
 	}
