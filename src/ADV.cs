@@ -53,8 +53,9 @@ public class ADV : MonoBehaviour {
 
 		AppodealAds.Unity.Api.Appodeal.show(3);
 		print ("ADV BOOM!");
-		// Clearing the flag starts a new wait until the next countdown ends.
+		// Clearing the flag and refilling the countdown starts a new wait of timerdef seconds.
 		canshowadv = false;
+		timer = timerdef;
 
 	}
 

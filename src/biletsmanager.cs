@@ -30,7 +30,7 @@ public class biletsmanager : MonoBehaviour {
 
 		while (reader.Read()) {
 			// Only the last "text" element's label is kept, since each match overwrites text1.
-			if(reader.Name == "text") {
+			if(reader.NodeType == XmlNodeType.Element && reader.Name == "text") {
 
 				text1 = reader.GetAttribute("label");
 

@@ -150,11 +150,12 @@ for (int i = 1; i <= 25; i ++) {
 
 		TimerText.GetComponent<Text>().text = minuteCount +" : "+ Mathf.FloorToInt (secondsCount);
 
-			// At 20 minutes the exam ends whatever question is reached.
+			// At 20 minutes the exam ends whatever question is reached, and is not passed.
 			if (minuteCount >= 20) {
+				finalError = true;
+				examenEnd ();
 			minuteCount = 0;
 			secondsCount = 0;
-				examenEnd ();
 			}
 
 
@@ -451,9 +452,8 @@ for (int i = 1; i <= 25; i ++) {
 
 
 
-		// Runs for the same first mistake too, so slots 26 to 30 are filled at once from that
-		// mistake's section, not from a later one.
-		if (pravilnost == "false" && !error2prostavleno) {
+		// The second mistake draws slots 26 to 30 from its own section.
+		if (pravilnost == "false" && error2 && !error2prostavleno) {
 
 			error2prostavleno = true;
 			error2categor = category;
@@ -485,8 +485,8 @@ for (int i = 1; i <= 25; i ++) {
 		
 		PlayerPrefs.SetInt ("examen_"+ manager.GetComponent<biletsmanager> ().currentBilet +"_"+ manager.GetComponent<examenmanager> ().currentQuestion, id );       
 
-		// Question 20 is the first checkpoint: with no mistakes the exam ends here, and with more
-		// than 3 mistakes it ends as well.
+		// Question 20 is the first checkpoint: with no mistakes the exam ends here, and with 3 or
+		// more mistakes it ends as well.
 		if (manager.GetComponent<examenmanager> ().currentQuestion == 20 )
 		{
 
@@ -515,7 +515,7 @@ for (int i = 1; i <= 25; i ++) {
 			}	
 
 
-			if (manager.GetComponent<examenmanager> ().incorrectAnswers > 3) 
+			if (manager.GetComponent<examenmanager> ().incorrectAnswers > 2) 
 			{
 				examenEnd ();
 			}
@@ -587,8 +587,8 @@ for (int i = 1; i <= 25; i ++) {
 
 
 	/// <summary>
-	/// currentQuestion is read after being advanced past the last answered one, so 21, 26 and 31
-	/// choose the "out of 20, 25 or 30" label.
+	/// currentQuestion is read after being advanced past the last answered one, so up to 21, up to
+	/// 26 and beyond choose the "out of 20, 25 or 30" label; when time runs out it is the open one.
 	/// </summary>
 	public void examenEnd () {
 	print ("Examen FINISH");
@@ -596,8 +596,8 @@ for (int i = 1; i <= 25; i ++) {
 		gameObject.SetActive (false);
 
 		// With no mistakes the result is a pass; with 3 or more it is a fail; with 1 or 2 it fails
-		// only when a mistake came after question 20.
-		if (manager.GetComponent<examenmanager>().incorrectAnswers <1) {
+		// only when a mistake came after question 20. Running out of time fails in any case.
+		if (manager.GetComponent<examenmanager>().incorrectAnswers <1 && !finalError) {
 			
 			examenFinal_nesdano.SetActive (false);
 			examenFinal_sdano.SetActive (true);
@@ -616,13 +616,13 @@ for (int i = 1; i <= 25; i ++) {
 		}
 
 		print (">>>>>>>>>"+manager.GetComponent<examenmanager> ().currentQuestion);
-		if (manager.GetComponent<examenmanager>().currentQuestion == 21) {
+		if (manager.GetComponent<examenmanager>().currentQuestion <= 21) {
 		numsTxt.GetComponent<Text> ().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 20";
 		}
-		if (manager.GetComponent<examenmanager>().currentQuestion == 26) {
+		if (manager.GetComponent<examenmanager>().currentQuestion > 21 && manager.GetComponent<examenmanager>().currentQuestion <= 26) {
 			numsTxt.GetComponent<Text> ().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 25";
 		}		
-		if (manager.GetComponent<examenmanager>().currentQuestion == 31) {
+		if (manager.GetComponent<examenmanager>().currentQuestion > 26) {
 			numsTxt.GetComponent<Text> ().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 30";
 		}
 		timerTxt.GetComponent<Text> ().text = minuteCount +" : "+ Mathf.RoundToInt (secondsCount);

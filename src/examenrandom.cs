@@ -163,12 +163,13 @@ public class examenrandom : MonoBehaviour
 		TimerText.GetComponent<Text>().text = minuteCount.ToString() + " : " + Mathf.FloorToInt(secondsCount); //текст на таймер
 
 
-		// At 20 minutes the exam ends whatever question is open.
+		// At 20 minutes the exam ends whatever question is open, and is not passed.
 		if (minuteCount >= 20)
         { 
+            finalError = true;
+            examenEnd();
             minuteCount = 0; 
             secondsCount = 0; 
-            examenEnd();
         }
 	}
 
@@ -454,9 +455,8 @@ public class examenrandom : MonoBehaviour
             }
         }
         
-        // On the first mistake error2prostavleno is still false, so this block also runs then and
-        // fills slots 26-30 from the same topic.
-        if (pravilnost == "false" && error2prostavleno == false)
+        // The second mistake fills slots 26-30 from its own topic.
+        if (pravilnost == "false" && error2 && error2prostavleno == false)
         { 
             error2prostavleno = true;
             error2categor = category;
@@ -581,8 +581,8 @@ public class examenrandom : MonoBehaviour
 
         
         // No mistakes passes, more than two fails, and one or two pass only if none came after
-        // question 20.
-        if(manager.GetComponent<examenmanager>().incorrectAnswers < 1)
+        // question 20. Running out of time fails in any case.
+        if(manager.GetComponent<examenmanager>().incorrectAnswers < 1 && !finalError)
         {
             //по умолчанию положительный
             examenFinal_nesdano.SetActive(false);
@@ -607,17 +607,17 @@ public class examenrandom : MonoBehaviour
 
         print("KK " + manager.GetComponent<examenmanager>().currentQuestion);
 
-        // Question total is read from currentQuestion before it is reset below: 21 means 20
-        // questions, 26 means 25, 31 means 30.
-        if(manager.GetComponent<examenmanager>().currentQuestion == 21)
+        // Question total is read from currentQuestion before it is reset below: up to 21 means 20
+        // questions, up to 26 means 25, beyond means 30.
+        if(manager.GetComponent<examenmanager>().currentQuestion <= 21)
         {
             numsTxt.GetComponent<Text>().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 20";
         }
-        if (manager.GetComponent<examenmanager>().currentQuestion == 26)
+        if (manager.GetComponent<examenmanager>().currentQuestion > 21 && manager.GetComponent<examenmanager>().currentQuestion <= 26)
         {
             numsTxt.GetComponent<Text>().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 25";
         }
-        if (manager.GetComponent<examenmanager>().currentQuestion == 31)
+        if (manager.GetComponent<examenmanager>().currentQuestion > 26)
         {
             numsTxt.GetComponent<Text>().text = manager.GetComponent<examenmanager>().correctAnswers + " ИЗ 30";
         }

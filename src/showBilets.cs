@@ -30,9 +30,9 @@ public class showBilets : MonoBehaviour {
         reader = new XmlTextReader(new StringReader(asset.text));
         while(reader.Read())
         {
-            // Name also matches the end tag of a "text" element, but only if the XML uses explicit
-            // closing tags.
-            if (reader.Name == "text")
+            // Only the start tag counts: the end tag of a "text" element with content has the same
+            // Name but no attributes.
+            if (reader.NodeType == XmlNodeType.Element && reader.Name == "text")
             {
                 string labelString = reader.GetAttribute("label");
                 string id = reader.GetAttribute("id");

@@ -355,8 +355,8 @@ public class showCategorQuestions : MonoBehaviour {
         showCurrentBilet("Y");
     }
     /// <summary>
-    /// Records the choice and result. Answering again overwrites the state but adds to
-    /// "prozentBilet_" again on each correct answer.
+    /// Records the choice and result. Answering again overwrites the state; "prozentBilet_"
+    /// grows when a question turns right and shrinks when a right one turns wrong.
     /// </summary>
     public void onAnswerClick(int id, string pravilnost,int bilet,int question)
     {
@@ -364,11 +364,18 @@ public class showCategorQuestions : MonoBehaviour {
         PlayerPrefs.SetInt("saveotvet_" + bilet + "_" + question, id);
         if (pravilnost == "true")
         {
-            PlayerPrefs.SetInt("prozentBilet_" + bilet, PlayerPrefs.GetInt("prozentBilet_" + bilet) + 1);
+            if (PlayerPrefs.GetInt("correctotvet_" + bilet + "_" + question) != 2)
+            {
+                PlayerPrefs.SetInt("prozentBilet_" + bilet, PlayerPrefs.GetInt("prozentBilet_" + bilet) + 1);
+            }
             PlayerPrefs.SetInt("correctotvet_" + bilet + "_" + question, 2);
         }
         else
         {
+            if (PlayerPrefs.GetInt("correctotvet_" + bilet + "_" + question) == 2)
+            {
+                PlayerPrefs.SetInt("prozentBilet_" + bilet, PlayerPrefs.GetInt("prozentBilet_" + bilet) - 1);
+            }
             PlayerPrefs.SetInt("correctotvet_" + bilet + "_" + question, 3);
         }
         

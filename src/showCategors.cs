@@ -30,7 +30,7 @@ public class showCategors : MonoBehaviour {
         reader = new XmlTextReader(new StringReader(asset.text));
         while (reader.Read())
         {
-            if (reader.Name == "text")
+            if (reader.NodeType == XmlNodeType.Element && reader.Name == "text")
             {
                 string labelString = reader.GetAttribute("label");
                 string id = reader.GetAttribute("id");

@@ -289,16 +289,21 @@ public class showQuestions : MonoBehaviour {
 
 	/// <summary>
 	/// Saves the chosen answer id and marks the question 2 for correct or 3 for wrong. prozentBilet
-	/// grows on every correct click, including repeats.
+	/// grows when a question turns right and shrinks when a right one turns wrong.
 	/// </summary>
 	public void onAnswerClick(int id, string pravilnost)
 	{
 		saveOtvet[manager.GetComponent<biletsmanager>().currentBilet,manager.GetComponent<biletsmanager>().currentQuestion] = id;
 		PlayerPrefs.SetInt("saveotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+manager.GetComponent<biletsmanager>().currentQuestion,id);
 		if(pravilnost == "true"){
+			if(PlayerPrefs.GetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+manager.GetComponent<biletsmanager>().currentQuestion) != 2){
 			PlayerPrefs.SetInt("prozentBilet_"+manager.GetComponent<biletsmanager>().currentBilet,PlayerPrefs.GetInt("prozentBilet_"+manager.GetComponent<biletsmanager>().currentBilet)+1);
+			}
 			PlayerPrefs.SetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+manager.GetComponent<biletsmanager>().currentQuestion,2);
 		}else{
+			if(PlayerPrefs.GetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+manager.GetComponent<biletsmanager>().currentQuestion) == 2){
+			PlayerPrefs.SetInt("prozentBilet_"+manager.GetComponent<biletsmanager>().currentBilet,PlayerPrefs.GetInt("prozentBilet_"+manager.GetComponent<biletsmanager>().currentBilet)-1);
+			}
 			PlayerPrefs.SetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+manager.GetComponent<biletsmanager>().currentQuestion,3);
 		}
 		// After question 20 the final slider replaces this view whatever the auto-next setting.

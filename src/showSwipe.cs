@@ -23,7 +23,7 @@ public class showSwipe : MonoBehaviour {
         {
             if (menu.transform.position.x < 0)
             {
-                menu.transform.position = new Vector3(menu.transform.position.x + 50f, menu.transform.position.y, menu.transform.position.z);
+                menu.transform.position = new Vector3(Mathf.Min(menu.transform.position.x + 50f, 0f), menu.transform.position.y, menu.transform.position.z);
             }
             else
             {

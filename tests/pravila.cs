@@ -40,14 +40,14 @@ public class pravila : igra
 		Assert.Equal("23 ИЗ 25", text("Nums"));
 	}
 
-	[Theory, InlineData("ExamBilet", "27 ИЗ 30"), InlineData("ExamRandom", "17 ИЗ 20")]
-	public void triOshibki(string exam, string nums)
+	[Theory, InlineData("ExamBilet"), InlineData("ExamRandom")]
+	public void triOshibki(string exam)
 	{
 		ekzamen(exam);
 		otvechat("www");
 		while (!on("sliderExamenFinal")) key("q");
 		Assert.True(on("TitleNeSdan"));
-		Assert.Equal(nums, text("Nums"));
+		Assert.Equal("17 ИЗ 20", text("Nums"));
 	}
 
 	[Theory, InlineData("ExamBilet"), InlineData("ExamRandom")]
@@ -64,7 +64,9 @@ public class pravila : igra
 		}
 		Assert.InRange(frames, 11950, 12050);
 		Assert.Equal("19 : 59", clock);
-		Assert.NotEqual("", text("Timer"));
+		Assert.Equal("20 : 0", text("Timer"));
+		Assert.True(on("TitleNeSdan"));
+		Assert.Equal("0 ИЗ 20", text("Nums"));
 	}
 
 	[Fact]

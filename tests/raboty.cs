@@ -60,6 +60,8 @@ public class raboty : igra
 		Assert.Equal("Pagi/pagiBlueGreen", pagi(1));
 		Assert.Equal(2, PlayerPrefs.GetInt("correctotvet_1_1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("prozentBilet_1"));
+		click("Да <color=#55c39e>(правильный ответ)</color>");
+		Assert.Equal(1, PlayerPrefs.GetInt("prozentBilet_1"));
 		click("3");
 		Assert.Equal("БИЛЕТ 1. ВОПРОС 3.", title());
 		Assert.False(on("ImageOBJ"));
@@ -68,6 +70,9 @@ public class raboty : igra
 		Assert.Equal(3, PlayerPrefs.GetInt("correctotvet_1_3"));
 		key("q");
 		Assert.Equal(2, PlayerPrefs.GetInt("correctotvet_1_3"));
+		Assert.Equal(2, PlayerPrefs.GetInt("prozentBilet_1"));
+		key("w");
+		Assert.Equal(1, PlayerPrefs.GetInt("prozentBilet_1"));
 		click("20");
 		click("Нет");
 		Assert.True(on("sliderFinal"));
@@ -130,6 +135,8 @@ public class raboty : igra
 		click("Да");
 		Assert.Equal(2, PlayerPrefs.GetInt("correctotvet_1_3"));
 		Assert.Equal(1, PlayerPrefs.GetInt("saveotvet_1_3"));
+		click("Да <color=#55c39e>(правильный ответ)</color>");
+		Assert.Equal(1, PlayerPrefs.GetInt("prozentBilet_1"));
 		click("40");
 		Assert.Equal("КАТЕГОРИЯ 3. БИЛЕТ 40. ВОПРОС 3.", title());
 		click("Нет");

@@ -171,6 +171,11 @@ namespace UnityEngine
 		{
 			return (int)Math.Round(f);
 		}
+
+		public static float Min(float a, float b)
+		{
+			return Math.Min(a, b);
+		}
 	}
 
 	public static class Debug
