@@ -235,7 +235,7 @@ for (int i = 1; i <= 25; i ++) {
 
 				for (int i = 1; i <= maxpag; i++) {
 			 		paginationSLB++;
-					GameObject questionPaginatorItem = Instantiate (paginatorItem) as GameObject;
+					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 
@@ -334,7 +334,7 @@ for (int i = 1; i <= 25; i ++) {
 								ImageOBJ.SetActive (false);
 							}
 
-							GameObject newObject = Instantiate (otvetItem) as GameObject;
+							GameObject newObject = Instantiate (otvetItem);
 							newObject.transform.parent = obj4Q.transform;
 							(newObject.transform.GetChild (1)).GetComponent<Text> ().text = (answers.Attributes["text"].Value);
 							(newObject.GetComponent<RectTransform> ()).localScale = new Vector3 (1f, 1f, 1f);
@@ -498,7 +498,7 @@ for (int i = 1; i <= 25; i ++) {
 			{
 					for (int i = 1; i <= 5; i++) {
 					paginationSLB++;
-					GameObject questionPaginatorItem = Instantiate (paginatorItem) as GameObject;
+					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 
@@ -535,7 +535,7 @@ for (int i = 1; i <= 25; i ++) {
 			{
 				for (int i = 1; i <= 15; i++) {
 					paginationSLB++;
-					GameObject questionPaginatorItem = Instantiate (paginatorItem) as GameObject;
+					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 

@@ -230,7 +230,7 @@ public class examenrandom : MonoBehaviour
 		for (int pageIndex=1; pageIndex<=max; pageIndex++)
         {
             realCount += 1;
-            GameObject go = Instantiate(paginatorItem) as GameObject;
+            GameObject go = Instantiate(paginatorItem);
             go.transform.SetParent(paginatorParent.transform, false);
             go.transform.GetChild(1).GetComponent<Text>().text = realCount.ToString();
 
@@ -333,7 +333,7 @@ public class examenrandom : MonoBehaviour
                     
 
 
-                    GameObject OBJitem = Instantiate(otvetItem) as GameObject;
+                    GameObject OBJitem = Instantiate(otvetItem);
                     OBJitem.transform.parent = obj4Q.transform;
                     OBJitem.transform.GetChild(1).GetComponent<Text>().text = answers.Attributes["text"].Value;
                     OBJitem.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
@@ -500,7 +500,7 @@ public class examenrandom : MonoBehaviour
                 for (int i=1; i<=5; i++)
                 {
                     realCount += 1;
-                    GameObject go = Instantiate(paginatorItem) as GameObject;
+                    GameObject go = Instantiate(paginatorItem);
                     go.transform.SetParent(paginatorParent.transform, false);
                     go.transform.GetChild(1).GetComponent<Text>().text = realCount.ToString();
                 }
@@ -532,7 +532,7 @@ public class examenrandom : MonoBehaviour
 				for (int i = 1; i <= 15; i++)
 				{
 					realCount += 1;
-					GameObject go = Instantiate(paginatorItem) as GameObject;
+					GameObject go = Instantiate(paginatorItem);
 					go.transform.SetParent(paginatorParent.transform, false);
 					go.transform.GetChild(1).GetComponent<Text>().text = realCount.ToString();
 				}

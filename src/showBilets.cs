@@ -41,7 +41,7 @@ public class showBilets : MonoBehaviour {
                 // image, 1 label, 2 percent) is the same.
                 if (PlayerPrefs.GetInt("config_shownight") == 1)
                 {
-                    GameObject _tempBiletNight = Instantiate(biletsItemNight) as GameObject;
+                    GameObject _tempBiletNight = Instantiate(biletsItemNight);
                     _tempBiletNight.transform.parent = biletsParent.transform;
                  
                     _tempBiletNight.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
@@ -57,7 +57,7 @@ public class showBilets : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject _tempBilet = Instantiate(biletsItem) as GameObject;
+                    GameObject _tempBilet = Instantiate(biletsItem);
                     _tempBilet.transform.parent = biletsParent.transform;
                   
                     _tempBilet.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);

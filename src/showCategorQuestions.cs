@@ -108,7 +108,7 @@ public class showCategorQuestions : MonoBehaviour {
         {
             aaa++;
             split = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar[aaa-1].Split(new Char[] { '-' });
-            GameObject _temppaginatorItem = Instantiate(paginatorItem) as GameObject;
+            GameObject _temppaginatorItem = Instantiate(paginatorItem);
             _temppaginatorItem.transform.SetParent(paginatorParent.transform,false);
             _temppaginatorItem.transform.GetChild(1).GetComponent<Text>().text = aaa.ToString();
 
@@ -219,7 +219,7 @@ public class showCategorQuestions : MonoBehaviour {
                         obj4Q.transform.parent.GetComponent<RectTransform>().sizeDelta = new Vector2(680, 845);
                     }
 
-                    GameObject _temp = Instantiate(otvetItem) as GameObject;
+                    GameObject _temp = Instantiate(otvetItem);
                     _temp.transform.parent = obj4Q.transform;
                     _temp.transform.GetChild(1).GetComponent<Text>().text = answers.Attributes["text"].Value;
                     _temp.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
@@ -301,7 +301,7 @@ public class showCategorQuestions : MonoBehaviour {
                 }
 
                 
-                GameObject TipOBJ = Instantiate(tipItem) as GameObject;
+                GameObject TipOBJ = Instantiate(tipItem);
                 TipOBJ.transform.parent = obj4Q.transform;
                 TipOBJ.transform.GetChild(1).gameObject.GetComponent<Text>().text = questions["hint"].Attributes["text"].Value;
                 TipOBJ.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);

@@ -37,7 +37,7 @@ public class showCategors : MonoBehaviour {
 
                 if (PlayerPrefs.GetInt("config_shownight") == 1)
                 {
-                    GameObject _tempBiletNight = Instantiate(biletsItemNight) as GameObject;
+                    GameObject _tempBiletNight = Instantiate(biletsItemNight);
                     _tempBiletNight.transform.parent = biletsParent.transform;
                     _tempBiletNight.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
                     _tempBiletNight.transform.GetChild(1).GetComponent<Text>().text = labelString;
@@ -45,7 +45,7 @@ public class showCategors : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject _tempBilet = Instantiate(biletsItem) as GameObject;
+                    GameObject _tempBilet = Instantiate(biletsItem);
                     _tempBilet.transform.parent = biletsParent.transform;
                     _tempBilet.transform.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
                     _tempBilet.transform.GetChild(1).GetComponent<Text>().text = labelString;
