@@ -20,14 +20,10 @@ public class showAutonext : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("config_showautonext") == 1)
         {
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/on"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/on");
         }else
         {
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/off"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/off");
         }
     
     }
@@ -42,16 +38,12 @@ public class showAutonext : MonoBehaviour
         if (PlayerPrefs.GetInt("config_showautonext") == 1)
         {
             PlayerPrefs.SetInt("config_showautonext", 0);
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/off"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/off");
         }
         else
         {
             PlayerPrefs.SetInt("config_showautonext", 1);
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/on"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/on");
         }
     }
 }

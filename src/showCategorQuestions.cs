@@ -147,24 +147,18 @@ public class showCategorQuestions : MonoBehaviour {
                     print("X3");
                 }
                 BiletsTitle.GetComponent<Text>().text = "КАТЕГОРИЯ " + manager.GetComponent<biletsmanager>().currentCategory + ". БИЛЕТ " + split1[0] + ". ВОПРОС " + split1[1] + ".";
-                Sprite mySprite;
-                mySprite = Resources.Load<Sprite>("Pagi/pagiCurrent"); ;
-                _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = mySprite;
+                _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Pagi/pagiCurrent");
                 _temppaginatorItem.transform.GetChild(1).GetComponent<Text>().color = new Color32(255,255,255,255);
                 // The current item gets blue-green or blue-red variants when it has been answered
                 // correct (2) or wrong (3).
                 if (PlayerPrefs.GetInt("correctotvet_" + split[0] + "_" + split[1]) == 2)
                 {
-                    Sprite mySprite2;
-                    mySprite2 = Resources.Load<Sprite>("Pagi/pagiBlueGreen"); ;
-                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = mySprite2;
+                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Pagi/pagiBlueGreen");
 
                 }
                 if (PlayerPrefs.GetInt("correctotvet_" + split[0] + "_" + split[1]) == 3)
                 {
-                    Sprite mySprite2;
-                    mySprite2 = Resources.Load<Sprite>("Pagi/pagiBlueRed"); ;
-                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = mySprite2;
+                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Pagi/pagiBlueRed");
                 }
 
             }
@@ -172,16 +166,12 @@ public class showCategorQuestions : MonoBehaviour {
             {
                 if (PlayerPrefs.GetInt("correctotvet_" + split[0] + "_" + split[1]) == 2)
                 {
-                    Sprite mySprite;
-                    mySprite = Resources.Load<Sprite>("Pagi/pagiGreen"); ;
-                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = mySprite;
+                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Pagi/pagiGreen");
 
                 }
                 if (PlayerPrefs.GetInt("correctotvet_" + split[0] + "_" + split[1]) == 3)
                 {
-                    Sprite mySprite;
-                    mySprite = Resources.Load<Sprite>("Pagi/pagiRed"); ;
-                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = mySprite;
+                    _temppaginatorItem.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Pagi/pagiRed");
                 }
             }
             // Copied into a local so each listener captures its own number rather than the loop
@@ -238,15 +228,11 @@ public class showCategorQuestions : MonoBehaviour {
                     if (PlayerPrefs.GetInt("config_shownight") == 1)
                     {
                     
-                        Sprite mySprite;
-                        mySprite = Resources.Load<Sprite>("Graphics/li-night"); ;
-                        _temp.transform.GetChild(0).GetComponent<Image>().sprite = mySprite;
+                        _temp.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Graphics/li-night");
                     }
                     else
                     {
-                        Sprite mySprite;
-                        mySprite = Resources.Load<Sprite>("Graphics/li"); ;
-                        _temp.transform.GetChild(0).GetComponent<Image>().sprite = mySprite;
+                        _temp.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Graphics/li");
                     }
                     // Right answer is marked only after the question has been answered (state 2 or
                     // 3).
@@ -256,18 +242,14 @@ public class showCategorQuestions : MonoBehaviour {
                         {
                             if (PlayerPrefs.GetInt("config_shownight") == 1)
                             {
-                                Sprite mySprite2;
-                                mySprite2 = Resources.Load<Sprite>("Graphics/li-nightgreen"); ;
-                                _temp.transform.GetChild(0).GetComponent<Image>().sprite = mySprite2;
+                                _temp.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Graphics/li-nightgreen");
                                 _temp.transform.GetChild(1).GetComponent<Text>().text = answers.Attributes["text"].Value + " <color=#55c39e>(правильный ответ)</color>";
                             
 
                             }
                             else
                             {
-                                Sprite mySprite2;
-                                mySprite2 = Resources.Load<Sprite>("Graphics/ligreen"); ;
-                                _temp.transform.GetChild(0).GetComponent<Image>().sprite = mySprite2;
+                                _temp.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Graphics/ligreen");
                                 _temp.transform.GetChild(1).GetComponent<Text>().text = answers.Attributes["text"].Value + " <color=#55c39e>(правильный ответ)</color>";
                             }
                           

@@ -17,14 +17,10 @@ public class showCurrentSwitch : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt("config_showtips") == 1)
         {
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/on"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/on");
         }else
         {
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/off"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/off");
         }
     
     }
@@ -38,17 +34,13 @@ public class showCurrentSwitch : MonoBehaviour {
         if (PlayerPrefs.GetInt("config_showtips") == 1)
         {
             PlayerPrefs.SetInt("config_showtips", 0);
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/off"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/off");
             print("TIPS OFF");
         }
         else
         {
             PlayerPrefs.SetInt("config_showtips", 1);
-            Sprite mySprite;
-            mySprite = Resources.Load<Sprite>("main/on"); ;
-            SwitchPic.GetComponent<Image>().sprite = mySprite;
+            SwitchPic.GetComponent<Image>().sprite = Resources.Load<Sprite>("main/on");
             print("TIPS ON");
         }
     }
