@@ -13,7 +13,6 @@ public GameObject titleNeSdanTxt;
 	void OnEnable () {
 print("Final Slide Enable");
 		truecolInt = 0;
-		int aSec = manager.GetComponent<biletsmanager>().currentCategory;
 		string[] aBParLength;
 		int aSectionLength = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar.Length;
 		for (var i = 1; i <= aSectionLength; i++)

@@ -297,7 +297,6 @@ public class examenrandom : MonoBehaviour
         {   
             count++;
 
-            string num = realCount.ToString();
             Canvas.ForceUpdateCanvases ();
            
             Debug.Log("XXXX: " + exambilet[manager.GetComponent<examenmanager>().currentQuestion].bPar[1]);

@@ -28,7 +28,6 @@ public class showProzent : MonoBehaviour {
 	/// </summary>
 	public void showPassBilets(){
 		PlayerPrefs.SetInt("passBilets",0);
-		int rescount = PlayerPrefs.GetInt("passBilets");
 		// A ticket counts as passed only when all 20 of its questions are stored as 2 (answered
 		// correctly); 3 or unset fails it.
 		for(int bilet = 1; bilet <= 40; bilet++){
