@@ -209,7 +209,7 @@ for (int i = 1; i <= 25; i ++) {
 				TextAsset asset = (TextAsset)Resources.Load ("bilet"+ exambilet[manager.GetComponent<examenmanager> ().currentQuestion].bPar[0]  +"imgs/bilet-"+exambilet[manager.GetComponent<examenmanager> ().currentQuestion].bPar[0]  , typeof(TextAsset));	
 
 				questiondoc.LoadXml(asset.text);
-				int paginationSLB = 0;
+				int paginatorNumber = 0;
 				// Pager length: 20 by default, 25 after one mistake and 30 after two, but only
 				// once question 20 has been passed.
 				int maxpag = 20;
@@ -234,55 +234,55 @@ for (int i = 1; i <= 25; i ++) {
 
 
 				for (int i = 1; i <= maxpag; i++) {
-			 		paginationSLB++;
+			 		paginatorNumber++;
 					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 
-					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginationSLB.ToString();
-					if (paginationSLB == manager.GetComponent<examenmanager> ().currentQuestion) {
+					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginatorNumber.ToString();
+					if (paginatorNumber == manager.GetComponent<examenmanager> ().currentQuestion) {
 
 						if (manager.GetComponent<examenmanager> ().currentQuestion > 5 && manager.GetComponent<examenmanager> ().currentQuestion <=15 ) 
 						{ 
-								Vector3 boomboom = paginatorParent.transform.position;
+								Vector3 pos = paginatorParent.transform.position;
 								// Scrolls the pager so the current item stays in view; for
 								// question 10 on a 1000 px wide screen x = -1027 + 554.8 = -472.2.
-								boomboom.x = - (Screen.width*0.1027f*manager.GetComponent<examenmanager> ().currentQuestion)+ Screen.width*0.5548f;
-								paginatorParent.transform.position = boomboom;
+								pos.x = - (Screen.width*0.1027f*manager.GetComponent<examenmanager> ().currentQuestion)+ Screen.width*0.5548f;
+								paginatorParent.transform.position = pos;
 
-								print ("X22"+boomboom.x);
+								print ("X22"+pos.x);
 						}
 						else if (manager.GetComponent<examenmanager> ().currentQuestion < 6 ) {
 
-							Vector3 boomboom = paginatorParent.transform.position;
+							Vector3 pos = paginatorParent.transform.position;
 
-								boomboom.x = Screen.width*0.0277f ;
-								paginatorParent.transform.position = boomboom;
+								pos.x = Screen.width*0.0277f ;
+								paginatorParent.transform.position = pos;
 								print ("X1");
 						}else if (manager.GetComponent<examenmanager> ().currentQuestion > 15 && manager.GetComponent<examenmanager> ().currentQuestion <=20 ) {
 
-							Vector3 boomboom = paginatorParent.transform.position;
+							Vector3 pos = paginatorParent.transform.position;
 
-										boomboom.x = - (Screen.width*1.0763f) ;
-										paginatorParent.transform.position = boomboom;
+										pos.x = - (Screen.width*1.0763f) ;
+										paginatorParent.transform.position = pos;
 										print ("X3");
 						} else
 								
 							if (manager.GetComponent<examenmanager> ().currentQuestion > 20 && manager.GetComponent<examenmanager> ().currentQuestion <=25 ) {
 
-							Vector3 boomboom = paginatorParent.transform.position;
+							Vector3 pos = paginatorParent.transform.position;
 
-									boomboom.x = - (Screen.width*1.590452f) ;
-									paginatorParent.transform.position = boomboom;
+									pos.x = - (Screen.width*1.590452f) ;
+									paginatorParent.transform.position = pos;
 									print ("X4");
 						} else
 	
 						if (manager.GetComponent<examenmanager> ().currentQuestion > 25 && manager.GetComponent<examenmanager> ().currentQuestion <=30 ) {
 
-							Vector3 boomboom = paginatorParent.transform.position;
+							Vector3 pos = paginatorParent.transform.position;
 
-									boomboom.x = - (Screen.width* 2.1043408f) ;
-									paginatorParent.transform.position = boomboom;
+									pos.x = - (Screen.width* 2.1043408f) ;
+									paginatorParent.transform.position = pos;
 									print ("X5");
 						}
 
@@ -290,7 +290,7 @@ for (int i = 1; i <= 25; i ++) {
 						(questionPaginatorItem.transform.GetChild (0)).GetComponent<Image> ().sprite = myImg;
 						(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().color = new Color32 (0xff, 0xff, 0xff, 0xff);
 					}
-					else if (paginationSLB < manager.GetComponent<examenmanager> ().currentQuestion)
+					else if (paginatorNumber < manager.GetComponent<examenmanager> ().currentQuestion)
 					{
 							Sprite myImg = Resources.Load<Sprite>("Pagi/pagiBlueLight");
 							(questionPaginatorItem.transform.GetChild (0)).GetComponent<Image> ().sprite = myImg;
@@ -492,17 +492,17 @@ for (int i = 1; i <= 25; i ++) {
 
 			manager.GetComponent<examenmanager> ().currentQuestion++;
 
-			int paginationSLB = 5;
+			int paginatorNumber = 5;
 
 			if (error1) 
 			{
 					for (int i = 1; i <= 5; i++) {
-					paginationSLB++;
+					paginatorNumber++;
 					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 
-					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginationSLB.ToString();
+					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginatorNumber.ToString();
 
 					}
 					showCurrentBilet ();
@@ -529,17 +529,17 @@ for (int i = 1; i <= 25; i ++) {
 
 			manager.GetComponent<examenmanager> ().currentQuestion++;
 
-			int paginationSLB = 10;
+			int paginatorNumber = 10;
 
 			if (error1) 
 			{
 				for (int i = 1; i <= 15; i++) {
-					paginationSLB++;
+					paginatorNumber++;
 					GameObject questionPaginatorItem = Instantiate (paginatorItem);
 					questionPaginatorItem.transform.SetParent (paginatorParent.transform, false);
 
 
-					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginationSLB.ToString();
+					(questionPaginatorItem.transform.GetChild (1)).GetComponent<Text> ().text = paginatorNumber.ToString();
 
 				}
 			

@@ -103,18 +103,18 @@ public class showCategorQuestions : MonoBehaviour {
         // Each ticket has its own XML under "bilet{N}imgs/bilet-{N}".
         TextAsset textAsset = (TextAsset)Resources.Load("bilet" + split1[0] + "imgs/bilet-"+split1[0], typeof(TextAsset));
         xmldoc.LoadXml(textAsset.text);
-        int aaa = 0;
+        int paginatorNumber = 0;
         for (int i = 1, j = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar.Length; i <= j; i++)
         {
-            aaa++;
-            split = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar[aaa-1].Split(new Char[] { '-' });
+            paginatorNumber++;
+            split = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar[paginatorNumber-1].Split(new Char[] { '-' });
             GameObject _temppaginatorItem = Instantiate(paginatorItem);
             _temppaginatorItem.transform.SetParent(paginatorParent.transform,false);
-            _temppaginatorItem.transform.GetChild(1).GetComponent<Text>().text = aaa.ToString();
+            _temppaginatorItem.transform.GetChild(1).GetComponent<Text>().text = paginatorNumber.ToString();
 
           
-            // aaa is 1-based while bPar is 0-based, hence bPar[aaa-1].
-            if(aaa == manager.GetComponent<biletsmanager>().currentQuestion)
+            // paginatorNumber is 1-based while bPar is 0-based, hence bPar[paginatorNumber-1].
+            if(paginatorNumber == manager.GetComponent<biletsmanager>().currentQuestion)
             {
                 // Scrolls the paginator so the current item stays in view: pinned left for the
                 // first 5, pinned right for the last 5 when there are more than 9, otherwise
@@ -176,7 +176,7 @@ public class showCategorQuestions : MonoBehaviour {
             }
             // Copied into a local so each listener captures its own number rather than the loop
             // variable.
-            string id = aaa.ToString();
+            string id = paginatorNumber.ToString();
             _temppaginatorItem.GetComponent<Button>().onClick.AddListener(() => { onButtonClick(id); });
         }
         int counter2 = 0;

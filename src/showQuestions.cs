@@ -90,12 +90,12 @@ public class showQuestions : MonoBehaviour {
 	/// </summary>
 	private void showCurrentBilet(string SHOWTIP)
 	{
-		int i3 = 0;
+		int counter = 0;
 		foreach (Transform child in obj4Q.transform) {
-			i3++;
+			counter++;
 			// The first child of obj4Q is kept; every later child (answers and hint from the last
 			// build) is destroyed.
-			if(i3 != 1){
+			if(counter != 1){
 				GameObject.Destroy(child.gameObject);
 			}
 		}
