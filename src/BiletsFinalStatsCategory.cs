@@ -13,14 +13,14 @@ public GameObject titleNeSdanTxt;
 	void OnEnable () {
 print("Final Slide Enable");
 		truecolInt = 0;
-		string[] aBParLength;
+		string[] split;
 		int aSectionLength = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar.Length;
 		for (var i = 1; i <= aSectionLength; i++)
 		{
 		// Each entry is expected as "ticket-question", for example "3-7" reads key
 		// correctotvet_3_7; an entry without a dash throws here.
-		aBParLength  = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar[i-1].Split('-');		
-			        		if (PlayerPrefs.GetInt("correctotvet_"+aBParLength[0]+"_"+aBParLength[1]) == 2)
+		split  = manager.GetComponent<sectionmanager>().sections[manager.GetComponent<biletsmanager>().currentCategory].bPar[i-1].Split('-');		
+			        		if (PlayerPrefs.GetInt("correctotvet_"+split[0]+"_"+split[1]) == 2)
 						{
 						truecolInt += 1;
 						}

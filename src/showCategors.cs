@@ -62,9 +62,9 @@ public class showCategors : MonoBehaviour {
     /// Selects a category and resets to its first question, with index 0 matching question 1,
     /// before opening the question view.
     /// </summary>
-    public void onButtonClick(string biletID)
+    public void onButtonClick(string categoryID)
     {
-        manager.GetComponent<biletsmanager>().currentCategory = int.Parse(biletID);
+        manager.GetComponent<biletsmanager>().currentCategory = int.Parse(categoryID);
         manager.GetComponent<biletsmanager>().currentIndex = 0;
         manager.GetComponent<biletsmanager>().currentQuestion = 1;
         manager.GetComponent<allOff>().allslidesoff();

@@ -41,15 +41,15 @@ public class showQuestions : MonoBehaviour {
 	/// </summary>
 	void OnEnable()
 	{
-		int countCorrect = 0;
+		int answered = 0;
 			for(int question = 1; question <= 20; question++){
 				// Counts both correct (2) and wrong (3) answers, so any answered question counts
 				// here, unlike the pass count.
 				if(PlayerPrefs.GetInt("correctotvet_"+manager.GetComponent<biletsmanager>().currentBilet+"_"+question) > 1){
-					countCorrect++;
+					answered++;
 				}
 			}
-		if(countCorrect == 20 && ViewMode == false){
+		if(answered == 20 && ViewMode == false){
 			sliderFinal.SetActive(true);
 			gameObject.SetActive(false);
 			ViewMode = true;
