@@ -48,7 +48,7 @@ public class ADV : MonoBehaviour {
 
 
 
-	public void showApadil () 
+	public void showAppodeal () 
 	{
 
 		AppodealAds.Unity.Api.Appodeal.show(3);

@@ -11,7 +11,7 @@ public class showAdv : MonoBehaviour {
 
 		if (oADV.GetComponent<ADV> ().canshowadv) 
 		{
-			oADV.GetComponent<ADV> ().showApadil ();
+			oADV.GetComponent<ADV> ().showAppodeal ();
 			oADV.GetComponent<ADV> ().canshowadv = false;
 
 		}
